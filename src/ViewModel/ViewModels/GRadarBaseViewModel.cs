@@ -229,6 +229,12 @@ namespace GRadar.ViewModel.ViewModels
 						.StartNew(browser.SetSettingsToPreferred)
 						.ContinueWith(e =>
 						{
+							if (e.IsFaulted)
+							{
+								AbstractApplication.Log?.Error("Error while setting the preferred browser settings", e.Exception);
+								return;
+							}
+
 							if (App.GRadarSettings.BrowserCheckShowOptimizedNotification)
 							{
 								NotificationManager.ShowNotification(actualBrowserSettings);

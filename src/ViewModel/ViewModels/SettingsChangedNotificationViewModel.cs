@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using AbCommons.Commands;
+using AbDefault;
 using AntiBrowserSpyLibrary.Models;
 using AntiBrowserSpyLibrary.Models.Setting;
 
@@ -82,6 +83,12 @@ namespace GRadar.ViewModel.ViewModels
 					.StartNew(browserEntity.SetSettingsToPreferred)
 					.ContinueWith(e =>
 					{
+						if (e.IsFaulted)
+						{
+							AbstractApplication.Log?.Error("Error while setting the preferred browser settings", e.Exception);
+							return;
+						}
+
 						// Each browser's completion shows the whole BrowserSettings list, not only
 						// that browser's settings.
 						if (App.GRadarSettings.BrowserCheckShowOptimizedNotification)
