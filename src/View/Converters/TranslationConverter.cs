@@ -41,7 +41,7 @@ namespace GRadar.View.Converters
 
 			// The parameter is a key prefix: parameter "Menu." with value "Close" looks up
 			// "Menu.Close". A null or empty translation falls back to the raw value.
-			var translation = AbDefault.AbstractApplication.Language.GetTranslation(prefix + (value != null ? value.ToString() : null));
+			var translation = AbDefault.AbstractApplication.Language.GetTranslation(prefix + value);
 			if (!string.IsNullOrEmpty(translation))
 			{
 				return translation;
